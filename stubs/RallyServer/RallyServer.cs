@@ -105,13 +105,14 @@ namespace Codice.Client.Extension
 
             string query = request.QueryString["query"];
             if (request.HttpMethod != "GET" || query == null ||
-                !query.StartsWith("(FormattedID =") || !query.EndsWith(")"))
+                !query.StartsWith(QUERY_START) || !query.EndsWith(")"))
             {
                 Reply(context.Response, 404, "<Error>Unknown request</Error>");
                 return;
             }
 
-            string formattedId = query.Substring(14, query.Length - 15).Trim();
+            string formattedId = query.Substring(
+                QUERY_START.Length, query.Length - QUERY_START.Length - 1).Trim();
             StringBuilder results = new StringBuilder();
             foreach (XmlElement item in mData.DocumentElement.SelectNodes("Item"))
             {
@@ -167,6 +168,7 @@ namespace Codice.Client.Extension
         }
 
         const string SERVICE_PATH = "/webservice/1.10/";
+        const string QUERY_START = "(FormattedID =";
 
         int mPort;
         string mAuthorization;
