@@ -131,12 +131,22 @@ namespace Codice.Client.Extension
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                 
                 Stream tasksStream = response.GetResponseStream();
-                defectList = RallyXMLParser.Parse(tasksStream);
-                tasksStream.Close();
-                response.Close();
+                try
+                {
+                    defectList = RallyXMLParser.Parse(tasksStream);
+                }
+                finally
+                {
+                    tasksStream.Close();
+                    response.Close();
+                }
             }
             catch (Exception e)
             {
+                WebException webException = e as WebException;
+                if (webException != null && webException.Response != null)
+                    webException.Response.Close();
+
                 mLog.ErrorFormat("RallyExtension: {0}\n\t{1}",
                     e.Message, e.StackTrace);
 
@@ -265,19 +275,20 @@ namespace Codice.Client.Extension
                 plasticChangeset.Comment != null ? plasticChangeset.Comment : string.Empty;
 
             StringBuilder changesetDescription = new StringBuilder();
-            changesetDescription.Append("Plastic SCM CHECKIN LOG:");
+            changesetDescription.AppendLine("Plastic SCM CHECKIN LOG:");
 
-            changesetDescription.Append(string.Format("Date:{0}", date));
-            changesetDescription.Append(string.Format("Owner:{0}", owner));
-            changesetDescription.Append(string.Format("Changeset:{0}", changesetId));
-            changesetDescription.Append(string.Format("Repository:{0}", repository));
-            changesetDescription.Append(string.Format("Description:{0}", description));
+            changesetDescription.AppendLine(string.Format("Date:{0}", date));
+            changesetDescription.AppendLine(string.Format("Owner:{0}", owner));
+            changesetDescription.AppendLine(string.Format("Changeset:{0}", changesetId));
+            changesetDescription.AppendLine(string.Format("Repository:{0}", repository));
+            changesetDescription.AppendLine(string.Format("Description:{0}", description));
             foreach (PlasticItem item in plasticChangeset.Items)
             {
                 changesetDescription.Append(string.Format(" {0} ",
                     item.Name));
             }
 
+            changesetDescription.AppendLine();
             changesetDescription.Append(
                 string.Format("Total: {0}",plasticChangeset.Items.Length));
 
@@ -322,13 +333,26 @@ namespace Codice.Client.Extension
             request.ContentLength = byteArray.Length;
 
             Stream dataStream = request.GetRequestStream();
-            dataStream.Write(byteArray, 0, byteArray.Length);
-            
-            HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-            
-            dataStream.Close();
-            response.GetResponseStream().Close();
-            response.Close();
+            try
+            {
+                dataStream.Write(byteArray, 0, byteArray.Length);
+
+                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+
+                response.GetResponseStream().Close();
+                response.Close();
+            }
+            catch (WebException e)
+            {
+                if (e.Response != null)
+                    e.Response.Close();
+
+                throw;
+            }
+            finally
+            {
+                dataStream.Close();
+            }
         }
 
         string GetIdFromBranchName(string branchName)

@@ -24,10 +24,15 @@ namespace Codice.Client.Extension
             Stream ReceiveStream = response.GetResponseStream();
             
             RallyDefect[] defectList = null;
+            try
+            {
                 defectList = RallyXMLParser.Parse(ReceiveStream);
-             
-            ReceiveStream.Close();
-            response.Close();
+            }
+            finally
+            {
+                ReceiveStream.Close();
+                response.Close();
+            }
         }
     }
 }

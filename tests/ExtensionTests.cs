@@ -110,8 +110,7 @@ namespace Codice.Client.Extension.Tests
 
             Assert.Single(mWorkspace.Server.GetPosts("52007"));
             string post = (string)mWorkspace.Server.GetPosts("52007")[0];
-            Assert.Contains("Changeset:1234", post);
-            Assert.Contains("Description:Fix the slash /src/a.cs  /src/b.cs Total: 2", post);
+            Assert.Contains("\nChangeset:1234\nRepository:\nDescription:Fix the slash\n /src/a.cs  /src/b.cs \nTotal: 2", post);
         }
 
         [Fact]
