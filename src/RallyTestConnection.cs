@@ -23,10 +23,9 @@ namespace Codice.Client.Extension
                         
             Stream ReceiveStream = response.GetResponseStream();
             
-            RallyDefect[] defectList = null;
             try
             {
-                defectList = RallyXMLParser.Parse(ReceiveStream);
+                RallyXMLParser.Parse(ReceiveStream);
             }
             finally
             {
