@@ -178,10 +178,10 @@ namespace Codice.Client.Extension
                 
                 if (rallyDefect.ObjectID != null)
                 {
-                    string chromeDrivenUrl = string.Format(rallyURLInfo.OpenURL,
+                    string itemUrl = string.Format(rallyURLInfo.OpenURL,
                                 rallyDefect.ObjectID);
                                     
-                    Process.Start(chromeDrivenUrl);
+                    Process.Start(itemUrl);
                 }
             }
             catch (Exception e)
